@@ -21,6 +21,15 @@ public class Hero : MonoBehaviour {
 	}
 
     /// <summary>
+    /// Called at the end of a skill clip: the next skill button may be used.
+    /// </summary>
+    public void FinishAttack ()
+    {
+        hudder.fighting = false;
+        GetComponent<Animator>().SetInteger("Skill", 0);
+    }
+
+    /// <summary>
     /// Resets the camera to a fixed local offset from the character.
     /// </summary>
     public void SetCameraPos()

@@ -123,7 +123,7 @@ public class HudManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// Ignored while a skill animation is still running; fighting is cleared elsewhere. The
+    /// Ignored while a skill animation is still running; Hero.FinishAttack clears fighting. The
     /// cooldown overlay is expected to block the button until it finishes.
     /// </summary>
     public void ClickedButton (int i)
