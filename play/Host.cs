@@ -72,7 +72,7 @@ public static class Host
 
     static string Format(float value) => value.ToString("0.###", CultureInfo.InvariantCulture);
 
-    public static string Screen()
+    static string Screen()
     {
         List<string> lines = new List<string> { "scene: " + Application.loadedLevelName };
         foreach (Text text in Object.FindObjectsOfType<Text>())

@@ -19,7 +19,7 @@ public static class Scenes
     };
 
     /// <summary>The skills on sale, in the shop's order; the others are the starting skills.</summary>
-    public static readonly int[] skillsOnSale = Enumerable.Range(1, 50).Except(new[] { 1, 5, 9, 13, 20, 39 }).ToArray();
+    static readonly int[] skillsOnSale = Enumerable.Range(1, 50).Except(new[] { 1, 5, 9, 13, 20, 39 }).ToArray();
 
     public static void Register()
     {

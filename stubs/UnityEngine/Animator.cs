@@ -54,8 +54,6 @@ namespace UnityEngine
             Play(c => c.intParameter == name && c.intValue == value);
         }
 
-        public int GetInteger(string name) => parameters.GetValueOrDefault(name);
-
         public bool GetBool(string name) => parameters.GetValueOrDefault(name) == 1;
 
         /// <summary>The playing clip's name, or "Idle" when none plays.</summary>
