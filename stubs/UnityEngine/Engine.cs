@@ -90,8 +90,7 @@ namespace UnityEngine
         /// Returns whether a scene was loaded.</summary>
         public static bool Frame()
         {
-            float step = 0.02f * Time.timeScale;
-            now += step;
+            now += 0.02 * Time.timeScale;
             routines.RemoveAll(r => !Live(r.owner));
             timers.RemoveAll(t => t.owner.destroyed);
             foreach (MonoBehaviour b in Object.FindObjectsOfType<MonoBehaviour>())
@@ -107,7 +106,7 @@ namespace UnityEngine
             foreach (Routine r in routines.ToArray())
                 if (r.due <= now + 1e-6 && routines.Contains(r) && Live(r.owner)) Step(r);
             foreach (Animator a in Object.FindObjectsOfType<Animator>())
-                if (Live(a)) a.Advance(step);
+                if (Live(a)) a.Advance(0.02f * Time.timeScale);
             Input.down = null;
             if (pendingLevel is not int level) return false;
             pendingLevel = null;
