@@ -47,6 +47,7 @@ public class MenuTests : Play
     public void EachLevelShowsOneOfItsFirstThreeBackgroundsOnBothRenderers()
     {
         Fight(3);
+        UnityEngine.Random.source = new System.Random(7);
         var shown = Enumerable.Range(0, 30).Select(_ =>
         {
             Do("click Restart");
