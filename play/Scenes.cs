@@ -23,17 +23,23 @@ public static class Scenes
 
     public static void Register()
     {
-        overlays.Clear();
-        Engine.AddScene("0Main", Menu);
-        Engine.AddScene("1Shop", Shop);
-        Engine.AddScene("2Victims", Victims);
+        Add("0Main", Menu);
+        Add("1Shop", Shop);
+        Add("2Victims", Victims);
         for (int i = 0; i < 12; i++)
         {
             int level = i;
-            Engine.AddScene("Level" + level, () => Level(level));
+            Add("Level" + level, () => Level(level));
         }
-        Engine.AddScene("WinLoose", WinLoose);
+        Add("WinLoose", WinLoose);
     }
+
+    /// <summary>A scene load ends the last scene's overlays with their objects.</summary>
+    static void Add(string name, Action build) => Engine.AddScene(name, () =>
+    {
+        overlays.Clear();
+        build();
+    });
 
     public static bool Covered(GameObject o) => overlays.TryGetValue(o, out GameObject overlay) && overlay.activeSelf;
 
