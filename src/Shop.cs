@@ -378,9 +378,9 @@ public class Shop : MonoBehaviour {
     /// </summary>
     public bool IsAppInstalled (string bundleID)
     {
-        AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
-        AndroidJavaObject pm = ca.Call<AndroidJavaObject>("getPackageManager");
+        using AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        using AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
+        using AndroidJavaObject pm = ca.Call<AndroidJavaObject>("getPackageManager");
         AndroidJavaObject LaunchIntent = null;
         try
         {
@@ -390,6 +390,7 @@ public class Shop : MonoBehaviour {
         {
             Debug.Log("exception" + e.Message);
         }
+        if (LaunchIntent != null) LaunchIntent.Dispose();
         return (LaunchIntent == null) ? false : true;
     }
 

@@ -111,7 +111,7 @@ namespace UnityEngine
     }
 
     /// <summary>The stand-in device: a package has a launch intent when its id is in installed.</summary>
-    public class AndroidJavaObject
+    public class AndroidJavaObject : System.IDisposable
     {
         public static readonly HashSet<string> installed = new HashSet<string>();
         readonly string javaName;
@@ -123,6 +123,9 @@ namespace UnityEngine
         public T Call<T>(string methodName, params object[] args) =>
             methodName == "getLaunchIntentForPackage" && !installed.Contains((string)args[0])
                 ? default : (T)(object)new AndroidJavaObject(javaName + "." + methodName);
+
+        /// <summary>Releases the Java reference; the stand-in holds none.</summary>
+        public void Dispose() { }
     }
 
     public class AndroidJavaClass : AndroidJavaObject
