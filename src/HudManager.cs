@@ -323,13 +323,13 @@ public class HudManager : MonoBehaviour {
 
     private void SetHeroStats ()
     {
-        sliders[0].fillAmount = (float)heroCurrentHealth / (float)heroStartingHealth;
+        sliders[0].fillAmount = (float)heroCurrentHealth / heroStartingHealth;
         texts[0].text = heroCurrentHealth + "/"  + heroStartingHealth;
     }
 
     private void SetEnemyStats ()
     {
-        sliders[1].fillAmount = (float)enemyCurrentHealth / (float)enemyStartingHealth;
+        sliders[1].fillAmount = (float)enemyCurrentHealth / enemyStartingHealth;
         texts[1].text = enemyCurrentHealth + "/" + enemyStartingHealth;
     }
 

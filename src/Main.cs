@@ -28,8 +28,7 @@ public class Main : MonoBehaviour {
         // Play counting starts only after mikeOption[0] has advanced.
         if (mikeOption[0] > 0)
         {
-            GameObject ads = GameObject.Find("Ads");
-            ads.GetComponent<Ads>().PlusPlayTimes(); // ADS CALCULATION
+            GameObject.Find("Ads").GetComponent<Ads>().PlusPlayTimes(); // ADS CALCULATION
         }
 	}
 

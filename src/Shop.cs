@@ -40,8 +40,7 @@ public class Shop : MonoBehaviour {
     private int currentPrice;
     private void Start()
     {
-        GameObject ads = GameObject.Find("Ads");
-        ads.GetComponent<Ads>().character.SetActive(false); // DISABLES PLAYER
+        GameObject.Find("Ads").GetComponent<Ads>().character.SetActive(false); // DISABLES PLAYER
         mikeStat = ES2.LoadArray<int>("mikeStat");
         mikeSkill = ES2.LoadArray<int>("mikeSkill");
         mikeGold = ES2.Load<int>("mikeGold");
@@ -68,7 +67,7 @@ public class Shop : MonoBehaviour {
     {
         // Escape closes the topmost window first: the free-gold window, then the notification, and
         // otherwise it saves and returns to the main menu.
-        if (Input.GetKeyDown(KeyCode.Escape) || Input.GetKeyDown(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             if (windows[5].activeInHierarchy)
             {

@@ -20,14 +20,13 @@ public class WinLoose : MonoBehaviour
 
         Ads adsScript = GameObject.Find("Ads").GetComponent<Ads>();
         adsScript.character.SetActive(false);
-        bool win = adsScript.win;
         adsScript.PlusPlayTimes(); //++
         sounder = GetComponent<AudioSource>();
 
         // The bonus is the opponent index plus 1, tripled on a win. For example, index 4 pays 15
         // on a win and 5 on a loss.
         float plusMoney = mikeOption[1] + 1;
-        if (win)
+        if (adsScript.win)
         {
             plusMoney *= 3;
             // Beating the last opponent (11) shows objects[1] instead of objects[0].
