@@ -10,7 +10,7 @@ public class Damager : MonoBehaviour{
 	/// Cooldown in seconds for a skill id. Ids not listed get 10 seconds. HudManager sets the
 	/// cooldown animator speed to 1 / this value, so it must never return zero.
 	/// </summary>
-	public float SetCooldownTime (int i)
+	public float GetCooldownTime (int i)
 	{
 		switch (i)
 		{
@@ -124,7 +124,7 @@ public class Damager : MonoBehaviour{
 	/// Random.Range with int arguments excludes its maximum, and the division is integer division
 	/// done before the float conversion. For example, case 1 rolls 16..29, and /2 gives 8..14.
 	/// </summary>
-	public float SetHeroDamage (int i)
+	public float GetHeroDamage (int i)
 	{
 		switch (i)
 		{

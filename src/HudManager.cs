@@ -95,7 +95,7 @@ public class HudManager : MonoBehaviour {
                 skillButtons[i - 5].image.sprite = skillSprites[mikeStat[i]-1];
                 // Playing the cooldown clip at 1/cooldown speed makes a one-second clip last
                 // exactly the cooldown.
-                cooldowns[i - 5].GetComponent<Animator>().speed = 1.0f / damager.SetCooldownTime(mikeStat[i]);
+                cooldowns[i - 5].GetComponent<Animator>().speed = 1.0f / damager.GetCooldownTime(mikeStat[i]);
             }
         }
         StartCoroutine("EnemyAttacker");
@@ -129,9 +129,9 @@ public class HudManager : MonoBehaviour {
     public void ClickedButton (int i)
     {
         if (fighting || gameFinished) return;
-        int a = mikeStat[i + 5];
-        anims[0].SetInteger("Skill", a);
-        usedSkill = a;
+        int skill = mikeStat[i + 5];
+        anims[0].SetInteger("Skill", skill);
+        usedSkill = skill;
         cooldowns[i].SetActive(true);
         fighting = true;
     }
@@ -172,7 +172,7 @@ public class HudManager : MonoBehaviour {
         }
         sounder.PlayOneShot(heroHit);
         // CRITICAL & DOUBLE CALCULATIONS
-        currentSendDamage = damager.SetHeroDamage(usedSkill) * heroDamage;
+        currentSendDamage = damager.GetHeroDamage(usedSkill) * heroDamage;
         int typedamage = 0;
         // Range(0,100) gives 0..99, so the crit chance is 2% per level. For example, level 5 gives
         // 10%.

@@ -233,7 +233,7 @@ public class Shop : MonoBehaviour {
                 break;
         }
 
-        SetNotificationTexts(statter.SetSkillTitle(i), statter.SetSkillDesc(i), statter.SetSkillCooldown(i), statter.SetSkillPrice(i));
+        SetNotificationTexts(statter.GetSkillTitle(i), statter.GetSkillDesc(i), statter.GetSkillCooldown(i), statter.GetSkillPrice(i));
     }
 
     public void SetStatText() // SET UPGRADE SECTION

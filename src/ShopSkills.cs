@@ -85,7 +85,7 @@ public class ShopSkills : MonoBehaviour
         // 10 marks "no free slot found", since real results are 0 to 6. The start distance of 1000
         // also rejects slots 1000 units or more away.
         int findClosestResult = 10;
-        float hold = 1000;
+        float closestDistance = 1000;
 
         for (int m = 0; m < 7; m++)
         {
@@ -94,9 +94,9 @@ public class ShopSkills : MonoBehaviour
             {
                 //imageShower ile tüm imageShawerları kıyasla.
                 float distance = Vector2.Distance(imageShower.anchoredPosition, skillImages[m].anchoredPosition);
-                if (distance < hold)
+                if (distance < closestDistance)
                 {
-                    hold = distance;
+                    closestDistance = distance;
                     findClosestResult = m;
                 }
             }
@@ -105,10 +105,10 @@ public class ShopSkills : MonoBehaviour
             return null;
 
         //printi al ve boş gözün arraydeki değerini değiştir
-        int printNumber = imageShower.GetComponent<DragObject>().skillNumber;
+        int skillNumber = imageShower.GetComponent<DragObject>().skillNumber;
         // This runs again before writing so that each skill number sits in at most one slot.
-        CheckSkillEmpty(printNumber);
-        shopScript.mikeStat[findClosestResult + 5] = printNumber;
+        CheckSkillEmpty(skillNumber);
+        shopScript.mikeStat[findClosestResult + 5] = skillNumber;
         return skillImages[findClosestResult];
     }
     void CheckSkillEmpty (int number)
@@ -125,7 +125,7 @@ public class ShopSkills : MonoBehaviour
 
     void SetSpecsText (int i)
     {
-        SpecsText( statter.SetSkillTitle(i), statter.SetSkillDesc(i), statter.SetSkillCooldown(i) );
+        SpecsText( statter.GetSkillTitle(i), statter.GetSkillDesc(i), statter.GetSkillCooldown(i) );
     }
     void SpecsText (string name, string damage, string cooldown)
     {

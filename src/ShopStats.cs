@@ -10,7 +10,7 @@ public class ShopStats : MonoBehaviour
     /// Skill numbers outside 1 to 50 return an empty string here and in the description and
     /// cooldown tables.
     /// </summary>
-    public string SetSkillTitle (int i)
+    public string GetSkillTitle (int i)
     {
         switch (i)
         {
@@ -71,7 +71,7 @@ public class ShopStats : MonoBehaviour
     /// The text is shown as written and is not parsed. Skills 17 to 19 heal, and 29 to 31 are
     /// effects, not damage ranges.
     /// </summary>
-    public string SetSkillDesc (int i)
+    public string GetSkillDesc (int i)
     {
         switch (i)
         {
@@ -131,7 +131,7 @@ public class ShopStats : MonoBehaviour
     /// <summary>
     /// The cooldown is display text only; this file does not turn it into a number.
     /// </summary>
-    public string SetSkillCooldown (int i)
+    public string GetSkillCooldown (int i)
     {
         switch (i)
         {
@@ -192,7 +192,7 @@ public class ShopStats : MonoBehaviour
     /// Skill numbers with no case fall to the default price of 100. These include 1, 5, 9, 13, 20
     /// and 39, and any number outside 1 to 50.
     /// </summary>
-    public int SetSkillPrice (int i)
+    public int GetSkillPrice (int i)
     {
         switch (i)
         {

@@ -42,21 +42,21 @@ public class Victims : MonoBehaviour
 
         switch(mikeOption[1])
         {
-            case 0 : SetTextFiles("TRAINING"   , "350"   , "0-0"    , "NEVER" );  break;
-            case 1 : SetTextFiles("DAREDEVIL"  , "700"   , "43-63"  , "NORMAL");  break;
-            case 2 : SetTextFiles("NOSFERATU"  , "2500"  , "51-71"  , "NORMAL");  break;
-            case 3 : SetTextFiles("TEMPLAR"    , "5500"  , "78-108" , "SLOW"  );  break;
-            case 4 : SetTextFiles("BAT"        , "12000" , "70-98"  , "NORMAL");  break;
-            case 5 : SetTextFiles("DANTE"      , "15000" , "66-90"  , "FAST"  );  break;
-            case 6 : SetTextFiles("GHOST"      , "20000" , "96-132" , "NORMAL");  break;
-            case 7 : SetTextFiles("WEREWOLF"   , "35000" , "101-137", "FAST"  );  break;
-            case 8 : SetTextFiles("ZOMBIE"     , "50000" , "148-267", "NORMAL");  break;
-            case 9 : SetTextFiles("KNIGHT"     , "65000" , "169-320", "NORMAL");  break;
-            case 10: SetTextFiles("BLACK WITCH", "80000" , "227-481", "SLOW"  );  break;
-            case 11: SetTextFiles("DARK LORD"  , "100000", "168-392", "FAST"  );  break;
+            case 0 : SetTextFields("TRAINING"   , "350"   , "0-0"    , "NEVER" );  break;
+            case 1 : SetTextFields("DAREDEVIL"  , "700"   , "43-63"  , "NORMAL");  break;
+            case 2 : SetTextFields("NOSFERATU"  , "2500"  , "51-71"  , "NORMAL");  break;
+            case 3 : SetTextFields("TEMPLAR"    , "5500"  , "78-108" , "SLOW"  );  break;
+            case 4 : SetTextFields("BAT"        , "12000" , "70-98"  , "NORMAL");  break;
+            case 5 : SetTextFields("DANTE"      , "15000" , "66-90"  , "FAST"  );  break;
+            case 6 : SetTextFields("GHOST"      , "20000" , "96-132" , "NORMAL");  break;
+            case 7 : SetTextFields("WEREWOLF"   , "35000" , "101-137", "FAST"  );  break;
+            case 8 : SetTextFields("ZOMBIE"     , "50000" , "148-267", "NORMAL");  break;
+            case 9 : SetTextFields("KNIGHT"     , "65000" , "169-320", "NORMAL");  break;
+            case 10: SetTextFields("BLACK WITCH", "80000" , "227-481", "SLOW"  );  break;
+            case 11: SetTextFields("DARK LORD"  , "100000", "168-392", "FAST"  );  break;
         }
     }
-    void SetTextFiles (string name, string health, string attack, string speed)
+    void SetTextFields (string name, string health, string attack, string speed)
     {
         textes[0].text = name;
         textes[1].text = health;
